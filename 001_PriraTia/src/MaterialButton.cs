@@ -1,0 +1,23 @@
+using Xamarin.Forms;
+
+namespace PriraTia
+{
+    /// <summary>
+    /// Button with a bindable float Elevation that defaults to 4 when it is not set.
+    /// </summary>
+    public class MaterialButton : Button
+    {
+        public static BindableProperty ElevationProperty =
+            BindableProperty.Create(
+                propertyName: "Elevation",
+                returnType: typeof(float),
+                declaringType: typeof(MaterialButton),
+                defaultValue: 4f);
+
+        public float Elevation
+        {
+            get { return (float)GetValue(ElevationProperty); }
+            set { SetValue(ElevationProperty, value); }
+        }
+    }
+}
