@@ -9,7 +9,7 @@ namespace PriraTia
         public ImageSource ImagePath
         {
             // Resource name is built from Code, e.g. code "SU" gives "PriraTia.logo._SU.png".
-            get { return ImageSource.FromResource("PriraTia.logo._" + Code + ".png", null);
+            get { return ImageSource.FromResource("PriraTia.logo._" + Code + ".png");
         }
             set { }
         }

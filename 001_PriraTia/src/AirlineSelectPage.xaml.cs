@@ -119,8 +119,8 @@ namespace PriraTia
                             await SomeFunctions.AmplitudePOST("[{\"device_id\":\"" + (App.IsProd ? App.DeviceID : App.Token) + "\",\"event_type\":\"My ac selected\",\"platform\":\"Android\"," + SomeFunctions.GetDeviceInfo() + ",\"user_properties\":{\"Aircompany\":\"" + selectedAirline.Code + "\"}}]");
                             YandexMetricaUserProfile up = new YandexMetricaUserProfile();
                             up.Apply(YandexMetricaAttribute.CustomString("my ac").WithValue(selectedAirline.Code));
-                            YandexMetrica.Implementation.SetUserProfileID(App.DeviceID);
-                            YandexMetrica.Implementation.ReportUserProfile(up);
+                            YandexMetricaPCL.YandexMetrica.Implementation.SetUserProfileID(App.DeviceID);
+                            YandexMetricaPCL.YandexMetrica.Implementation.ReportUserProfile(up);
                             var lstPermitted = await App.ApiServ.GetPermittedAC(selectedAirline.Code);
                             // An empty list still proceeds, and strPermit becomes an empty string.
                             if (lstPermitted.Count == 0)

@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Newtonsoft.Json;
 using PriraTia.Services;
-using PriraTia.Views;
 using Plugin.Settings;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -11,6 +15,34 @@ namespace PriraTia
 {
     public partial class App : Xamarin.Forms.Application
     {
+        // Backend and analytics addresses: settings the platform host sets before the app starts.
+        public static string ApiUrl = "http://localhost:8080/";
+        public static string AnalyticsUrl = "http://localhost:8080/analytics";
+        public static bool IsProd;
+        public static string AppVer = "2.1";
+        public static string CurrencyCode = "USD";
+        public static string CultureCode = "en_US";
+        public static CultureInfo cultureDate = new CultureInfo("en-US");
+        public static string DeviceID;
+        public static int ScreenWidth;
+        public static int ScreenHeight;
+        public static string Token;
+        public static string UserAC;
+        public static string UserPermit;
+        public static List<HistoryElement> UserHistory = new List<HistoryElement>();
+        public static List<FlightWithPax> FavouritesList = new List<FlightWithPax>();
+        public static List<Airline0> Airlines;
+        public static List<Location> Locations;
+        public static INavigation Nav;
+        public static ApiService ApiServ;
+        public static SelectedPoint SelPoint;
+        public static HistoryElement HistorySP;
+        public static bool GotoConfig;
+        public static bool FirstSearchForm;
+        public static int Remain;
+        public static List<ImageSourceStr> ImageSourceList = new List<ImageSourceStr>();
+        public static string TestMesage = "";
+
         /// <summary>
         /// Picks the start page from the last page saved in settings, so the app reopens where the
         /// user left off.
@@ -22,38 +54,79 @@ namespace PriraTia
             // OnResume keep the state in step afterwards.
             YandexMetrica.XamarinMetrics.SetState(YmAppState.Foreground);
             InitializeComponent();
+            LoadState();
             string mainPageType = CrossSettings.Current.GetValueOrDefault(CacheKeys.LAST_USER_ON_APP);
             if (mainPageType == null) { // Если в приложении не было открыто ни одной из страниц с навигацией
-                SearchPage searchPage = new SearchPage();
-                // Each start page listens to pops on the shared navigation page; without this its
-                // LoaderPage_Popped handler never runs.
-                MainPageNav.Popped += searchPage.LoaderPage_Popped;
+                PriraTia.MainPage searchPage = new PriraTia.MainPage();
                 SetMainPage(searchPage);
             } else {
                 switch (mainPageType) {
                     case "SearchPage":
-                        SearchPage searchPage = new SearchPage();
-                        MainPageNav.Popped += searchPage.LoaderPage_Popped;
+                        PriraTia.MainPage searchPage = new PriraTia.MainPage();
                         SetMainPage(searchPage);
-                        break;
-                    case "TicketPage":
-                        TicketPage ticketPage = new TicketPage();
-                        MainPageNav.Popped += ticketPage.LoaderPage_Popped;
-                        SetMainPage(ticketPage);
                         break;
                     // An unknown saved value falls back to the search page, same as when nothing
                     // was saved.
                     default:
-                        SearchPage defaultPage = new SearchPage();
-                        MainPageNav.Popped += defaultPage.LoaderPage_Popped;
+                        PriraTia.MainPage defaultPage = new PriraTia.MainPage();
                         SetMainPage(defaultPage);
                         break;
                 }
             }
         }
 
-        protected override void OnStart()
+        /// <summary>
+        /// Reads what the pages read at construction: the token, work airline, permits, history
+        /// (as FlightsPage.GetHistoryString writes it) and favourites (as
+        /// SomeFunctions.GetFavouritesString writes them).
+        /// </summary>
+        void LoadState()
         {
+            new LoadService().LoadToken();
+            UserAC = CrossSettings.Current.GetValueOrDefault("userac");
+            UserPermit = CrossSettings.Current.GetValueOrDefault("userpermit");
+            UserHistory = (CrossSettings.Current.GetValueOrDefault("userhistory") ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(e => e.Split('='))
+                .Select(h => new HistoryElement
+                {
+                    OriginId = h[0], Origin = h[1], OriginName = h[2], DestinationId = h[3], Destination = h[4], DestinationName = h[5],
+                    SearchDate = DateTime.ParseExact(h[6], "yyyy-MM-dd", CultureInfo.InvariantCulture), Pax = int.Parse(h[7])
+                }).ToList();
+            FavouritesList = JsonConvert.DeserializeObject<List<FlightWithPax>>(CrossSettings.Current.GetValueOrDefault("userfavourites") ?? "") ?? new List<FlightWithPax>();
+            ApiServ = new ApiService();
+            FirstSearchForm = true;
+            GotoConfig = false;
+            HistorySP = null;
+            SelPoint = null;
+        }
+
+        /// <summary>
+        /// Shows the page in the root navigation page, or the onboarding while no work airline is
+        /// saved; App.Nav follows the root.
+        /// </summary>
+        void SetMainPage(Page page)
+        {
+            MainPage = new NavigationPage(string.IsNullOrEmpty(UserAC) ? new OnboardPage2() : page);
+            Nav = MainPage.Navigation;
+        }
+
+        /// <summary>
+        /// Locations come at once from the cache or the bundled file, airlines from the cache;
+        /// then both are downloaded. A failed download keeps what is there.
+        /// </summary>
+        protected override async void OnStart()
+        {
+            LoadService ls = new LoadService();
+            Locations = JsonConvert.DeserializeObject<List<Location>>(ls.ReadLocations());
+            Airlines = JsonConvert.DeserializeObject<List<Airline0>>(ls.ReadAirlines());
+            try
+            {
+                await ls.LoadAirlines();
+                Airlines = JsonConvert.DeserializeObject<List<Airline0>>(ls.ReadAirlines());
+                await ls.LoadLocations();
+                Locations = JsonConvert.DeserializeObject<List<Location>>(ls.ReadLocations());
+            }
+            catch (ErrorServiceRequestException) { }
         }
 
         protected override void OnSleep()

@@ -137,7 +137,7 @@ namespace PriraTia
             }
             else
             {
-                _imgsrc = ImageSource.FromResource($"PriraTia.logo._{DirectFlight.MarketingCarrier}.png", null);
+                _imgsrc = ImageSource.FromResource($"PriraTia.logo._{DirectFlight.MarketingCarrier}.png");
                 App.ImageSourceList.Add(new ImageSourceStr { source = _imgsrc, key = iskey });
             }
             ACLogo.Source = _imgsrc;

@@ -420,8 +420,8 @@ namespace PriraTia
                 // outcome.
                 YandexMetricaUserProfile profile = new YandexMetricaUserProfile();
                 profile.Apply(YandexMetricaAttribute.CustomCounter("search counter").WithDelta(1));
-                YandexMetrica.Implementation.SetUserProfileID(App.DeviceID);
-                YandexMetrica.Implementation.ReportUserProfile(profile);
+                YandexMetricaPCL.YandexMetrica.Implementation.SetUserProfileID(App.DeviceID);
+                YandexMetricaPCL.YandexMetrica.Implementation.ReportUserProfile(profile);
                 // A null result skips the outcome event but still opens the results page with
                 // null.
                 if (exres0 != null)

@@ -2,12 +2,8 @@ namespace PriraTia
 {
 	using System;
 	using System.Threading.Tasks;
-	using PriraTia.Helpers;
-	using PriraTia.Model;
-	using PriraTia.ViewModel;
 	using Xamarin.Forms;
 	using Xamarin.Forms.Xaml;
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ResultPage : ContentPage
 	{
 		private StackLayout stackFirstFlight;
@@ -24,37 +20,6 @@ namespace PriraTia
 		private Button btAction;
 		private UnderlineButton btCheckTransfer;
 		private Button btPrice;
-
-		public ResultPage()
-		{
-			InitializeComponent();
-			// Hidden until a transfer search is requested through ShowFirstFlights.
-			stackFirstFlight.IsVisible = false;
-
-			ListFirstFlight = new ListFirstFlight();
-
-			MyFirstFlight.ItemsSource = ListFirstFlight;
-			MyListView.ItemSelected += (sender, e) =>
-			{
-				// ItemSelected also fires with a null item when a selection is cleared; those
-				// events are ignored.
-				if (e.SelectedItem == null)
-				{
-					return;
-				}
-
-				// Unbookable flights are blocked here, before the flight is stored as selected, so
-				// PassengersPage is never opened for them.
-				if (!((SiteFlight)e.SelectedItem).is_booking_available)
-				{
-					DisplayAlert("Info", "This booking for this ticket is unavailable", "Ok");
-					return;
-				}
-
-				SelectedFlight.GetInstance().SetSelctedFlight((SiteFlight)e.SelectedItem);
-				Navigation.PushModalAsync(new PassengersPage());
-			};
-		}
 
 		private void InitializeComponent()
 		{
@@ -104,7 +69,7 @@ namespace PriraTia
 				IsGroupingEnabled = false,
 				SeparatorColor = separatorColor,
 				Margin = new Thickness(0, 0, 0, 0),
-				ItemTemplate = new DataTemplate(LoadFirstFlightTemplate)
+				ItemTemplate = new DataTemplate(new ca { root = this }.LoadDataTemplate)
 			};
 			MyFirstFlight.SetBinding(ListView.ItemsSourceProperty, "ListFirstFlight");
 			MyFirstFlight.ItemTapped += Handle_ItemTapped_0;
@@ -198,7 +163,7 @@ namespace PriraTia
 				IsGroupingEnabled = true,
 				SeparatorColor = separatorColor,
 				ItemTemplate = new DataTemplate(LoadFlightTemplate),
-				GroupHeaderTemplate = new DataTemplate(LoadGroupHeaderTemplate)
+				GroupHeaderTemplate = CreateGroupHeaderTemplate()
 			};
 			MyListView.SetBinding(ListView.ItemsSourceProperty, "groupedList");
 			MyListView.ItemTapped += Handle_ItemTapped;
@@ -267,224 +232,6 @@ namespace PriraTia
 			mainLayout.Children.Add(btPrice);
 
 			Content = mainLayout;
-		}
-
-		public void Handle_ItemTapped_0(object sender, ItemTappedEventArgs e)
-		{
-			return;
-		}
-
-		/// <summary>
-		/// Update adapter
-		/// </summary>
-		public ListFirstFlight ListFirstFlight { get; set; }
-
-		public GroupedListSiteFlight groupedList { get; set; }
-
-		public async Task UpdateInterface()
-		{
-			// With no results at all, the airline lookup is skipped and only the "No results"
-			// label is shown.
-			if (ResultActivity.results == null)
-			{
-				llNoResult.IsVisible = true;
-				return;
-			}
-
-			var airlines = ResultActivity.results;
-
-			Airlines air = new Airlines(this);
-
-			await air.GetAirline();
-
-			// error while reading
-			if (air.Error)
-			{
-				llNoResult.Text = "Unreadable results received.";
-				llNoResult.IsVisible = true;
-				return;
-			}
-
-			// load local results
-			if (air.GetAirlines == null || air.GetAirlines.Count == 0)
-			{
-				air.LoadLocal(this);
-			}
-
-			SiteFlightViewModel am = new SiteFlightViewModel();
-			am.SetViewData(airlines, air);
-			llNoResult.IsVisible = false;
-			groupedList = new GroupedListSiteFlight(am.VList);
-			MyListView.ItemsSource = groupedList;
-
-			// Checked after the list is bound, so an empty result array still gets an (empty)
-			// grouped list and the "No results" label stays visible.
-			if (airlines.Length == 0)
-			{
-				llNoResult.IsVisible = true;
-			}
-
-			if (air.GetAirlines != null && air.GetAirlines.Count > 0)
-			{
-				MyListView.IsVisible = true;
-			}
-			else
-			{
-				MyListView.IsVisible = false;
-			}
-
-			// Runs last so the slow-connection notice overrides any earlier text and visibility
-			// set on llNoResult.
-			if (air.FromLocal)
-			{
-				llNoResult.Text = "Showing local results because of slow internet connection.";
-				llNoResult.IsVisible = true;
-			}
-		}
-
-		/// <summary>
-		/// get first flight listview visible
-		/// </summary>
-		/// <param name="visible">
-		/// The visible.
-		/// </param>
-		public void FirstListViewVisibility(bool visible)
-		{
-			stackFirstFlight.IsVisible = visible;
-		}
-
-		/// <summary>
-		/// Go to New Search / MainPage
-		/// </summary>
-		/// <param name="sender">
-		/// The sender.
-		/// </param>
-		/// <param name="e">
-		/// The e.
-		/// </param>
-		public void Action_Clicked(object sender, EventArgs e)
-		{
-			Navigation.PushModalAsync(new MainPage());
-		}
-
-		/// <summary>
-		/// Get first flight items
-		/// </summary>
-		/// <param name="sender">
-		/// The sender.
-		/// </param>
-		/// <param name="e">
-		/// The e.
-		/// </param>
-		public void CheckTransfer_Clicked(object sender, EventArgs e)
-		{
-			ShowFirstFlights();
-		}
-
-		/// <summary>
-		/// Show the first flights
-		/// </summary>
-		public void ShowFirstFlights()
-		{
-			llNoResult.IsVisible = false;
-			MyListView.IsVisible = false;
-
-			// set title
-			if (ResultActivity.iAirlines > 0)
-			{
-				labFirstTitle.Text = "";
-
-				// get all routes
-				Helpers.FirstRoutes firstRoutes = new Helpers.FirstRoutes(this);
-
-				// Without results there is nothing to route from, so the first-flight list keeps
-				// its previous contents.
-				if (ResultActivity.results != null)
-				{
-					SiteFlightViewModel first = new SiteFlightViewModel();
-					firstRoutes.GetIntRoutes(ResultActivity.results[0].booking_token, ResultActivity.iAirlines);
-					var data = firstRoutes.Get();
-
-					if (data != null)
-					{
-						first.SetViewData(data);
-						// Cleared and refilled in place so the bound ListFirstFlight collection
-						// stays the same instance.
-						ListFirstFlight.Clear();
-						ListFirstFlight.AddRange(first.VList);
-						MyFirstFlight.ItemsSource = ListFirstFlight;
-
-						// list view visibility
-						if (first.VList.Count > 0)
-						{
-							MyFirstFlight.IsVisible = true;
-							llTryTransfer.IsVisible = false;
-						}
-						else
-						{
-							MyFirstFlight.IsVisible = false;
-							llTryTransfer.IsVisible = true;
-						}
-					}
-				}
-			}
-			else
-			{
-				labFirstTitle.Text = "You selected FIRST FLIGHT";
-
-				// get and set first route
-				FirstRoutes firstRoutes = new FirstRoutes(this);
-				firstRoutes.SetFlight(ResultActivity.results);
-
-				var data = firstRoutes.Get();
-				if (data != null)
-				{
-					SiteFlightViewModel first = new SiteFlightViewModel();
-
-					first.SetViewData(data);
-					// This branch binds a new list directly, replacing the shared ListFirstFlight
-					// as the item source.
-					MyFirstFlight.ItemsSource = first.VList;
-
-					llTryTransfer.IsVisible = false;
-				}
-			}
-
-			stackTrans.IsVisible = false;
-			stackFirstFlight.IsVisible = true;
-		}
-
-		/// <summary>
-		/// show search result
-		/// </summary>
-		/// <param name="sender">
-		/// The sender.
-		/// </param>
-		/// <param name="e">
-		/// The e.
-		/// </param>
-		public void btPrice_Clicked(object sender, EventArgs e)
-		{
-
-			// get search Result.
-			var activeAirlines = new Airlines(this);
-			activeAirlines.SetActiveCarrierNames();
-			var titlePrice = "";
-			titlePrice = Price.FetchPrice(activeAirlines);
-			// FetchPrice returns "-1" and "0" as markers rather than prices; any other value is
-			// shown as a dollar amount.
-			if (titlePrice.Equals("-1"))
-			{
-				btPrice.Text = "Commercial fares below $450";
-			}
-			else if (titlePrice.Equals("0"))
-			{
-				btPrice.Text = "No commercial fares found";
-			}
-			else
-			{
-				btPrice.Text = "Commercial fares from $" + titlePrice;
-			}
 		}
 	}
 }

@@ -6,6 +6,8 @@ namespace PriraTia {
     public partial class ResultPage : global::Xamarin.Forms.ContentPage {
         
         private sealed partial class ca {
+
+            internal ResultPage root;
             
             /// <summary>
             /// Builds one complete row cell from scratch on every call and returns it as a

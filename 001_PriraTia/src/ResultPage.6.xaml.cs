@@ -1,4 +1,3 @@
-using PriraTia.PageModels;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -6,18 +5,13 @@ using Xamarin.Forms.Xaml;
 
 namespace PriraTia
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ResultPage : ContentPage
     {
-        public ResultPage()
+        private object LoadFlightTemplate()
         {
-            InitializeComponent();
-            
                 // The factory runs once for each cell the list creates, so every row gets its own
                 // view tree. All values come from bindings on the row's item, not from fields
                 // here.
-                ListViewResult.ItemTemplate = new DataTemplate(() =>
-                {
                     var rowDefinition0 = new RowDefinition();
                     // The height of the top row comes from the item's HeightRow0, so each row can
                     // size or collapse its header line without changing the template. The second
@@ -409,7 +403,6 @@ namespace PriraTia
                 layoutResultDataGrid.StyleId = "FlightGrid";
             }
                 return templateCell;
-            });
         }
 
     }

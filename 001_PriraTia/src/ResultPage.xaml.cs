@@ -525,7 +525,7 @@ namespace PriraTia
 						dfPage.DirectFlight0 = currFlight;
 						dfPage.SecondFlight = null;
 						dfPage.sp = sp;
-						dfPage.Mode = ResultMode.Direct;
+						dfPage.Mode = (short)ResultMode.Direct;
 						dfPage.isModal = false;
 						await App.Nav.PushAsync(dfPage);
 					}
@@ -543,7 +543,7 @@ namespace PriraTia
 								dfPage.DirectFlight0 = currFlight;
 								dfPage.SecondFlight = null;
 								dfPage.sp = sp;
-								dfPage.Mode = ResultMode.ToTransfer;
+								dfPage.Mode = (short)ResultMode.ToTransfer;
 								dfPage.Change = Change;
 								dfPage.Exres = Exres;
 								dfPage.isModal = false;
@@ -565,7 +565,7 @@ namespace PriraTia
 								dfPage.DirectFlight0 = FirstFlight;
 								dfPage.SecondFlight = currFlight;
 								dfPage.sp = sp;
-								dfPage.Mode = ResultMode.FromTransfer;
+								dfPage.Mode = (short)ResultMode.FromTransfer;
 								dfPage.Change = Change;
 								dfPage.takeFirstFlight = false;
 								dfPage.isModal = false;
@@ -584,7 +584,7 @@ namespace PriraTia
 							dfPage.DirectFlight0 = currFlight;
 							dfPage.SecondFlight = null;
 							dfPage.sp = sp;
-							dfPage.Mode = ResultMode.TransferResult;
+							dfPage.Mode = (short)ResultMode.TransferResult;
 							dfPage.isModal = false;
 							await App.Nav.PushAsync(dfPage);
 						}

@@ -16,7 +16,7 @@ namespace PriraTia
             NavigationPage.SetHasNavigationBar(this, false);
             exres = _exres;
             sp = _sp;
-            Children.Add(new NavigationPage(new ResultPage(ResultMode.Direct, _exres, null, _sp))
+            Children.Add(new NavigationPage(new ResultPage(ResultMode.Direct, _exres, null, _sp, null, null))
                                 { Title = "DIRECT FLIGHTS", BarBackgroundColor = Color.White});
 
 

@@ -1,0 +1,9 @@
+using Xamarin.Forms;
+
+namespace PriraTia
+{
+    /// <summary>
+    /// Separate DatePicker subtype so a platform renderer can drop the border.
+    /// </summary>
+    public class BorderlessDatePicker : DatePicker { }
+}

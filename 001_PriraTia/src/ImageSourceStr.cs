@@ -1,0 +1,10 @@
+using Xamarin.Forms;
+
+namespace PriraTia
+{
+    public class ImageSourceStr
+    {
+        public string key { get; set; }
+        public ImageSource source { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PriraTia
+{
+    public class PermittedAC
+    {
+        public string Permit { get; set; }
+    }
+}

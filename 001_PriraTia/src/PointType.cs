@@ -1,0 +1,8 @@
+namespace PriraTia
+{
+    public enum PointType
+    {
+        Origin,
+        Destination
+    }
+}

@@ -1,0 +1,9 @@
+namespace PriraTia
+{
+    public enum RType
+    {
+        Red,
+        Yellow,
+        Green
+    }
+}
