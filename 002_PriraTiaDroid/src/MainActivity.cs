@@ -13,7 +13,6 @@ using Android.Widget;
 using Com.Yandex.Metrica.Profile;
 using AndroidX.AppCompat.App;
 using PriraTia;
-using PriraTia.DB;
 using PriraTia.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -34,10 +33,10 @@ namespace PriraTia.Droid
             var userProfile = UserProfile.NewBuilder().Apply(upd).Build();
             // Every report is sent under the same fixed profile ID, so all devices update one
             // shared user profile.
-            YandexMetrica.SetUserProfileID("123654");
+            Com.Yandex.Metrica.YandexMetrica.SetUserProfileID("123654");
             // The reporter is looked up on every call, so MainActivity.Instance must already be
             // set before any profile value is reported.
-            YandexMetrica.GetReporter(MainActivity.Instance, "YOUR_APPMETRICA_API_KEY").ReportUserProfile(userProfile);
+            Com.Yandex.Metrica.YandexMetrica.GetReporter(MainActivity.Instance, "YOUR_APPMETRICA_API_KEY").ReportUserProfile(userProfile);
 
         }
     }
