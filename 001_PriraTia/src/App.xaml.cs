@@ -16,8 +16,8 @@ namespace PriraTia
     public partial class App : Xamarin.Forms.Application
     {
         // Backend and analytics addresses: settings the platform host sets before the app starts.
-        public static string ApiUrl = "http://localhost:8080/";
-        public static string AnalyticsUrl = "http://localhost:8080/analytics";
+        public static string ApiUrl = "http://127.0.0.1:8080/";
+        public static string AnalyticsUrl = "http://127.0.0.1:8080/analytics";
         public static bool IsProd;
         public static string AppVer = "2.1";
         public static string CurrencyCode = "USD";
