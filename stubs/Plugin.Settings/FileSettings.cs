@@ -43,7 +43,7 @@ namespace Plugin.Settings
 
         static string PathOf(string fileName)
         {
-            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), (fileName ?? "settings") + ".txt");
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), (fileName ?? "settings") + ".txt");
         }
     }
 }
