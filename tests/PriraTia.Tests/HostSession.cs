@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using Host;
+using Xamarin.Forms;
 
 namespace PriraTia.Tests
 {
@@ -23,6 +25,17 @@ namespace PriraTia.Tests
             foreach (string command in commands)
                 screen = Host.Run(command);
             return screen;
+        }
+
+        // A named view of the page on top of the screen.
+        public T View<T>(string name) where T : Element
+        {
+            return Host.OnUi(() => PageTracker.Chain(Host.App).Last().FindByName<T>(name));
+        }
+
+        public int Events(string type)
+        {
+            return Host.Server.Events.Count(e => e.Contains("\"event_type\":\"" + type + "\""));
         }
 
         public void Dispose()
