@@ -76,13 +76,17 @@ namespace PriraTia
         }
 
         /// <summary>
-        /// Reads what the pages read at construction: the token, work airline, permits, history
+        /// Reads what the pages read at construction: the token, the cached locations and airlines,
+        /// work airline, permits, history
         /// (as FlightsPage.GetHistoryString writes it) and favourites (as
         /// SomeFunctions.GetFavouritesString writes them).
         /// </summary>
         void LoadState()
         {
-            new LoadService().LoadToken();
+            LoadService ls = new LoadService();
+            ls.LoadToken();
+            Locations = JsonConvert.DeserializeObject<List<Location>>(ls.ReadLocations());
+            Airlines = JsonConvert.DeserializeObject<List<Airline0>>(ls.ReadAirlines());
             UserAC = CrossSettings.Current.GetValueOrDefault("userac");
             UserPermit = CrossSettings.Current.GetValueOrDefault("userpermit");
             UserHistory = (CrossSettings.Current.GetValueOrDefault("userhistory") ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries)
@@ -111,14 +115,12 @@ namespace PriraTia
         }
 
         /// <summary>
-        /// Locations come at once from the cache or the bundled file, airlines from the cache;
-        /// then both are downloaded. A failed download keeps what is there.
+        /// Downloads airlines and locations over what LoadState read from the cache or the bundled
+        /// file. A failed download keeps what is there.
         /// </summary>
         protected override async void OnStart()
         {
             LoadService ls = new LoadService();
-            Locations = JsonConvert.DeserializeObject<List<Location>>(ls.ReadLocations());
-            Airlines = JsonConvert.DeserializeObject<List<Airline0>>(ls.ReadAirlines());
             try
             {
                 await ls.LoadAirlines();

@@ -25,7 +25,10 @@ namespace PriraTia.Tests
             {
                 CrossSettings.Current.AddOrUpdateValue("userac", "SU");
                 CrossSettings.Current.AddOrUpdateValue("userhistory", "1==Moscow, Russia=8=LHR=London, United Kingdom=2030-05-06=2");
+                s.Start();
+                App.Airlines = null; // a new process knows only the cached lists
                 Assert.Contains("Flights (FlightsPage)", s.Start());
+                Assert.Contains("Aeroflot (SU)", s.Run("tab 3"));
                 string history = s.Run("tab 2");
                 Assert.Contains("Moscow, Russia", history);
                 Assert.Contains("LHR", history);
