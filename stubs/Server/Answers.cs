@@ -86,14 +86,12 @@ namespace Server
             return r == null ? new { Alert = "Flight not found" } : (object)new { Flight = t.Make(r, dep.Date, Pax(q)) };
         }
 
-        /// <summary>The lowest fare of the flights for all passengers, in the currency asked, or null without flights.</summary>
+        /// <summary>The lowest fare of the flights for all passengers, in the currency asked, and the fares page; Amount 0 without flights.</summary>
         object Fare(List<Flight> flights, string from, string to, NameValueCollection q)
         {
-            if (flights.Count == 0)
-                return null;
             string currency = string.IsNullOrEmpty(q["currency"]) ? "EUR" : q["currency"];
             double rate = t.Rates.TryGetValue(currency, out double r) ? r : 1;
-            double eur = flights.Min(f => 30 + 0.6 * f.Duration + Timetable.Hash(f.FlightNumber + f.DepartureDateTime.ToString("yyyy-MM-dd")) % 40);
+            double eur = flights.Count == 0 ? 0 : flights.Min(f => 30 + 0.6 * f.Duration + Timetable.Hash(f.FlightNumber + f.DepartureDateTime.ToString("yyyy-MM-dd")) % 40);
             return new
             {
                 Amount = Math.Round(eur * Pax(q) * rate),

@@ -57,7 +57,7 @@ namespace PriraTia.Tests
             Assert.Equal("SU2578 BA233", Names(await Search("1", "8", Monday.AddDays(1))));
             Assert.Equal("BA233", Names(await Search("3", "7", Monday.AddDays(1))));
             Assert.Equal("BA233", Names(await Search("1", "7", Monday.AddDays(1), "BA-AY")));
-            Assert.Null((await Search("1", "18", Monday)).DirectInfo);
+            Assert.Equal(0, (await Search("1", "18", Monday)).DirectInfo.Amount);
             Assert.Equal("Old version api", (await Search("1", "7", Monday, ver: "1.9.5")).Alert);
         }
 

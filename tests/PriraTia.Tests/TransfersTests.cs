@@ -57,6 +57,7 @@ namespace PriraTia.Tests
                 // LH, the only carrier into FRA from DME, is not permitted: FRA is listed without counts.
                 s.Run("back");
                 Search(s, "dme", "lhr", "2030-05-08");
+                Assert.Contains("[link] " + s.Host.Server.Url + "fares?from=DME&to=LHR&date=2030-05-08", s.Run("tap View commercial fares"));
                 Assert.Contains("<Frankfurt (FRA), Germany  ›>", s.Run("tab 1"));
                 Assert.Contains("(TransfersPage)", s.Run("tap Frankfurt"));
                 Assert.Equal(1, s.Events("Results of nondirect search"));
