@@ -80,7 +80,7 @@ namespace Server
 
         public object FlightInfo(NameValueCollection q)
         {
-            var dep = DateTime.ParseExact(q["departure"] ?? "", "yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
+            var dep = Departure(q);
             var r = t.Routes.FirstOrDefault(x => x.Carrier == q["carrier"] && x.Number == q["number"] && x.From == q["origin"]
                 && x.To == q["destination"] && x.Departure == dep.TimeOfDay && x.Runs(dep));
             return r == null ? new { Alert = "Flight not found" } : (object)new { Flight = t.Make(r, dep.Date, Pax(q)) };
@@ -116,13 +116,19 @@ namespace Server
         /// <summary>An airport's code or a city's name, for fare links.</summary>
         string Label(string id)
         {
-            var p = t.Places.FirstOrDefault(x => x.Id.ToString() == id);
+            var p = t.Place(id);
             return p == null ? id ?? "" : p.Code != "" ? p.Code : p.NameEn;
         }
 
         static DateTime Day(NameValueCollection q)
         {
             return DateTime.ParseExact(q["date"] ?? "", "yyyy-MM-dd", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>A flight's departure as the app sends it: "yyyy-MM-dd HH:mm".</summary>
+        public static DateTime Departure(NameValueCollection q)
+        {
+            return DateTime.ParseExact(q["departure"] ?? "", "yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
         }
 
         static int Pax(NameValueCollection q)

@@ -180,7 +180,7 @@ namespace Server
             string token = q["token"], flight = q["flight"] + " " + q["origin"] + "-" + q["destination"] + " " + q["departure"];
             if (string.IsNullOrEmpty(token))
                 return Subscription("Unknown token", 0, 0);
-            var dep = DateTime.ParseExact(q["departure"] ?? "", "yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+            var dep = Answers.Departure(q);
             lock (subscriptions)
             {
                 if (!subscriptions.TryGetValue(token, out var taken))

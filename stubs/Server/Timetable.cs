@@ -46,10 +46,16 @@ namespace Server
             return Places.FirstOrDefault(p => p.Code == code && code != "");
         }
 
+        /// <summary>The city or airport of a location id, or null.</summary>
+        public Place Place(string id)
+        {
+            return Places.FirstOrDefault(x => x.Id.ToString() == id);
+        }
+
         /// <summary>The airport codes a location id stands for: a city's airports, or the airport itself.</summary>
         public HashSet<string> Codes(string id)
         {
-            var p = Places.FirstOrDefault(x => x.Id.ToString() == id);
+            var p = Place(id);
             return new HashSet<string>(p == null ? new string[0] : p.Code != "" ? new[] { p.Code } : Places.Where(x => x.CityId == p.Id && x.Code != "").Select(x => x.Code));
         }
 
