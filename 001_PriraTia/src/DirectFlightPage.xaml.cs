@@ -59,12 +59,13 @@ namespace PriraTia
 
         /// <summary>
         /// Runs as fire-and-forget from the constructor, so App.Remain may still hold an older
-        /// value when OnAppearing copies it into lbSubLost. The label is only brought up to date
-        /// again after a successful subscribe.
+        /// value when OnAppearing copies it into lbSubLost; the label is refreshed once the count
+        /// arrives.
         /// </summary>
         private async void GetSubLost()
         {
             App.Remain = (await App.ApiServ.Remain(App.Token)).Count;
+            lbSubLost.Text = App.Remain.ToString();
         }
 
         private void SetFavouritesSwitch(Flight fl)
@@ -318,14 +319,13 @@ namespace PriraTia
         }
 
         /// <summary>
-        /// Unlike the other handlers, Mode 2 always subscribes to SecondFlight and ignores
-        /// takeFirstFlight. Because of that, the flight shown on the page can differ from the one
-        /// subscribed to.
+        /// Subscribes to the flight shown: like the other handlers, Mode 2 takes SecondFlight
+        /// unless takeFirstFlight is set.
         /// </summary>
         async void Subsribe_Clicked(object sender, EventArgs e)
         {
             Flight DirectFlight;
-            if (Mode == 2)
+            if (Mode == 2 && !takeFirstFlight)
                 DirectFlight = SecondFlight;
             else
                 DirectFlight = DirectFlight0;

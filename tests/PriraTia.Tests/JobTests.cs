@@ -1,4 +1,5 @@
 using System.Linq;
+using Host;
 using Newtonsoft.Json.Linq;
 using Plugin.Settings;
 using Xunit;
@@ -108,6 +109,16 @@ namespace PriraTia.Tests
                 Assert.Equal("4", s.View<Xamarin.Forms.Label>("lbSubLost").Text);
                 Assert.Contains("Already subscribed", s.Run("tap btSubsribe", "yes"));
                 Assert.Equal(4, App.Remain);
+
+                // Shown with its first leg, a trip's details subscribe to that leg.
+                s.Host.OnUi(() =>
+                {
+                    var page = (DirectFlightPage)PageTracker.Chain(s.Host.App).Last();
+                    page.Mode = 2;
+                    page.takeFirstFlight = true;
+                    return page.SecondFlight = new Flight { MarketingCarrier = "SU", FlightNumber = "1", DepartureDateTime = new System.DateTime(2030, 5, 6, 7, 0, 0) };
+                });
+                Assert.Contains("Already subscribed", s.Run("yes", "tap btSubsribe", "yes"));
 
                 s.Host.OnUi(() => App.Token = null);
                 Assert.Contains("The token is not defined", s.Run("yes", "tap btSubsribe", "yes"));
