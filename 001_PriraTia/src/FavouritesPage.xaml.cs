@@ -261,6 +261,10 @@ namespace PriraTia
                         await Application.Current.MainPage.DisplayAlert("Alert", flApi.Alert, "OK");
                     }
                 }
+                else
+                {
+                    overlay.IsVisible = false;
+                }
             }
 
             (sender as ListView).SelectedItem = null;
