@@ -98,11 +98,10 @@ namespace PriraTia
             if (!String.IsNullOrEmpty(uac))
             {
                 var vm = App.Airlines;
-                if (vm != null && vm.Count > 0)
+                // Codes are compared in upper case; a code not in the list shows as "CODE (CODE)".
+                var far = vm?.FirstOrDefault(x => x.Code == uac.ToUpper());
+                if (far != null)
                 {
-                    // Codes are compared in upper case; First throws InvalidOperationException
-                    // when the code is not in a non-empty list.
-                    var far = vm.First(x => x.Code == uac.ToUpper());
                     lbAirline.Text = far.Airline + " (" + far.Code + ")";
                     this.AllACLoad = true;
                 }

@@ -34,6 +34,11 @@ namespace PriraTia.Tests
                 Assert.Contains("LHR", history);
                 Assert.Contains("All airports near Moscow", history);
                 Assert.Contains("Moscow", s.Run("tab 0", "focus tbOrigin", "type tbOrigin0 mos"));
+
+                // A saved airline the list no longer has is named by its code.
+                CrossSettings.Current.AddOrUpdateValue("userac", "ZZ");
+                s.Start();
+                Assert.Contains("ZZ (ZZ)", s.Run("tab 3"));
             }
         }
     }
