@@ -184,7 +184,7 @@ namespace PriraTia
                             Device.OpenUri(new Uri(ndr.ToTransferInfo.Link));
                         }
                     }
-                    else if (Mode == ResultMode.FromTransfer && ndr != null && ndr.FromTransferInfo != null && ndr.FromTransferInfo.Amount > 0)
+                    else if (Mode == ResultMode.FromTransfer && ndr != null && ndr.FromTransferInfo != null && ndr.FromTransferInfo.Amount > 0 && ndr.FromTransferInfo.Link != null)
                     {
                         await SomeFunctions.AmplitudePOST("[{\"device_id\":\"" + (App.IsProd ? App.DeviceID : App.Token) + "\",\"event_type\":\"click ms button\",\"platform\":\"Android\"," + SomeFunctions.GetDeviceInfo() + ",\"event_properties\":{\"price from ms\":\"" + (btPrice.Text == "View commercial fares" ? "no" : "yes") + "\",\"flow\":\"transfer2\"}}]");
                         Device.OpenUri(new Uri(ndr.FromTransferInfo.Link));

@@ -75,10 +75,11 @@ namespace PriraTia
 		}
 		private void SetLabels()
 		{
-			// TransferResult always shows its single row and never the no-result labels.
+			// TransferResult always shows its single row and never the no-result labels. A leg
+			// without a flight list never built groupedList: no result either.
 			if (Mode != ResultMode.TransferResult)
 			{
-				if (groupedList.Count == 0)
+				if (groupedList == null || groupedList.Count == 0)
 				{
 					llNoResult.IsVisible = true;
 					llTryTransfer.IsVisible = true;

@@ -294,7 +294,8 @@ namespace PriraTia
                 if (success)
                 {
                     // Only successful results are cached, so a failed city is requested again on
-                    // its next tap.
+                    // its next tap. A stale entry without outbound flights gives way to the new one.
+                    exres.NonDirectRes.Remove(ndr_);
                     exres.NonDirectRes.Add(nondirectres);
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Host;
 using Xunit;
 using static PriraTia.Tests.FavouritesTests;
 
@@ -22,7 +23,11 @@ namespace PriraTia.Tests
                 Assert.Contains("<Amsterdam (AMS), Netherlands  ›>", cities);
                 Assert.Contains("<Helsinki (HEL), Finland  ›>", cities);
 
-                Assert.Contains("Choose a FIRST FLIGHT Moscow-FRA", s.Run("tap Frankfurt"));
+                // A cached stopover without first legs is asked for again, and the answer replaces it.
+                s.Host.OnUi(() => { ((TransfersPage)PageTracker.Chain(s.Host.App).Last()).exres.NonDirectRes[0].To_airport_transfer.Clear(); return 0; });
+                string first = s.Run("tap Frankfurt");
+                Assert.Contains("Choose a FIRST FLIGHT Moscow-FRA", first);
+                Assert.Contains("#0 Aeroflot  08:00", first);
                 Assert.Contains("[link] " + fares + "Moscow&to=FRA&date=2030-05-06", s.Run("tap Commercial"));
                 Assert.Contains("SU 2300", s.Run("pick 0"));
 
@@ -85,6 +90,15 @@ namespace PriraTia.Tests
                 Assert.Contains("Waiting time 24h 00m  After1440", list);
                 Assert.DoesNotContain("After79", list);
                 Assert.DoesNotContain("After1441", list);
+
+                // A stopover without second legs shows no results; a fare without its link opens nothing.
+                exres.NonDirectRes[0].From_airport_transfer = null;
+                exres.NonDirectRes[0].FromTransferInfo = new PriceInfo { Amount = 100, Currency = "USD" };
+                s.Host.OnUi(() => App.Nav.PushAsync(new ResultPage(ResultMode.FromTransfer, exres, "FRA", sp, first, null)));
+                Assert.Contains("No results", s.Run("help"));
+                string fares = s.Run("tap Commercial");
+                Assert.Contains("[Commercial fares from 100 USD]", fares);
+                Assert.DoesNotContain("[error]", fares);
             }
         }
     }
