@@ -5,7 +5,7 @@ namespace PriraTia {
     
     public partial class ResultPage : global::Xamarin.Forms.ContentPage {
         
-        private sealed partial class ca {
+        private sealed partial class FirstFlightTemplate {
 
             internal ResultPage root;
             
@@ -448,7 +448,7 @@ namespace PriraTia {
                 local_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 // The line info points at the FontSize attribute in ResultPage.xaml, so a failed
                 // conversion is reported at that location.
                 local.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(61, 193)));
@@ -485,7 +485,7 @@ namespace PriraTia {
                 local_0_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_0_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_0_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_0.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_0_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_0.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_0_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_0.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(67, 99)));
                 Span.SetValue(global::Xamarin.Forms.Span.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Micro", local_0));
                 FormattedString.Spans.Add(Span);
@@ -507,7 +507,7 @@ namespace PriraTia {
                 local_1_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_1_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_1_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_1.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_1_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_1.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_1_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_1.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(68, 120)));
                 Span_0.SetValue(global::Xamarin.Forms.Span.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Body", local_1));
                 FormattedString.Spans.Add(Span_0);
@@ -526,7 +526,7 @@ namespace PriraTia {
                 local_2_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_2_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_2_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_2.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_2_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_2.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_2_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_2.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(69, 80)));
                 Span_1.SetValue(global::Xamarin.Forms.Span.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Body", local_2));
                 FormattedString.Spans.Add(Span_1);
@@ -546,7 +546,7 @@ namespace PriraTia {
                 local_3_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_3_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_3_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_3.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_3_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_3.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_3_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_3.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(70, 113)));
                 Span_2.SetValue(global::Xamarin.Forms.Span.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Body", local_3));
                 FormattedString.Spans.Add(Span_2);
@@ -563,7 +563,7 @@ namespace PriraTia {
                 local_4_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_4_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_4_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_4.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_4_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_4.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_4_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_4.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(71, 80)));
                 Span_3.SetValue(global::Xamarin.Forms.Span.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Body", local_4));
                 FormattedString.Spans.Add(Span_3);
@@ -583,7 +583,7 @@ namespace PriraTia {
                 local_5_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_5_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_5_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_5.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_5_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_5.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_5_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_5.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(72, 117)));
                 Span_4.SetValue(global::Xamarin.Forms.Span.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Caption", local_5));
                 FormattedString.Spans.Add(Span_4);
@@ -636,7 +636,7 @@ namespace PriraTia {
                 local_6_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_6_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_6_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_6.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_6_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_6.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_6_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_6.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(79, 190)));
                 Label_1.SetValue(global::Xamarin.Forms.Label.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Caption", local_6));
                 StackLayout_1.Children.Add(Label_1);
@@ -667,7 +667,7 @@ namespace PriraTia {
                 local_7_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_7_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_7_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_7.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_7_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_7.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_7_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_7.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(85, 110)));
                 Span_5.SetValue(global::Xamarin.Forms.Span.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Micro", local_7));
                 FormattedString_0.Spans.Add(Span_5);
@@ -685,7 +685,7 @@ namespace PriraTia {
                 local_8_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_8_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_8_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_8.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_8_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_8.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_8_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_8.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(86, 80)));
                 Span_6.SetValue(global::Xamarin.Forms.Span.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Micro", local_8));
                 FormattedString_0.Spans.Add(Span_6);
@@ -705,7 +705,7 @@ namespace PriraTia {
                 local_9_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_9_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_9_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_9.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_9_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_9.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_9_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_9.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(87, 118)));
                 Span_7.SetValue(global::Xamarin.Forms.Span.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Body", local_9));
                 FormattedString_0.Spans.Add(Span_7);
@@ -721,7 +721,7 @@ namespace PriraTia {
                 local_10_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_10_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_10_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_10.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_10_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_10.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_10_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_10.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(88, 80)));
                 Span_8.SetValue(global::Xamarin.Forms.Span.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Body", local_10));
                 FormattedString_0.Spans.Add(Span_8);
@@ -741,7 +741,7 @@ namespace PriraTia {
                 local_11_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_11_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_11_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_11.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_11_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_11.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_11_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_11.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(89, 118)));
                 Span_9.SetValue(global::Xamarin.Forms.Span.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Body", local_11));
                 FormattedString_0.Spans.Add(Span_9);
@@ -757,7 +757,7 @@ namespace PriraTia {
                 local_12_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_12_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_12_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_12.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_12_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_12.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_12_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_12.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(90, 80)));
                 Span_10.SetValue(global::Xamarin.Forms.Span.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Body", local_12));
                 FormattedString_0.Spans.Add(Span_10);
@@ -778,7 +778,7 @@ namespace PriraTia {
                 local_13_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_13_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_13_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_13.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_13_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_13.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_13_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_13.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(91, 122)));
                 Span_11.SetValue(global::Xamarin.Forms.Span.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Caption", local_13));
                 FormattedString_0.Spans.Add(Span_11);
@@ -827,7 +827,7 @@ namespace PriraTia {
                 local_14_namespaces.Add("mc", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 local_14_namespaces.Add("android", "clr-namespace:Xamarin.Forms.PlatformConfiguration.AndroidSpecific;assembly=Xamarin.Forms.Core");
                 local_14_namespaces.Add("local", "clr-namespace:PriraTia;assembly=PriraTia");
-                local_14.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_14_namespaces, typeof(ca).GetTypeInfo().Assembly));
+                local_14.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(local_14_namespaces, typeof(FirstFlightTemplate).GetTypeInfo().Assembly));
                 local_14.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(97, 178)));
                 Label_3.SetValue(global::Xamarin.Forms.Label.FontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(new global::Xamarin.Forms.FontSizeConverter())).ConvertFromInvariantString("Caption", local_14));
                 // The frame holds exactly one child, the seat label.

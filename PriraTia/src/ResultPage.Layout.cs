@@ -69,7 +69,7 @@ namespace PriraTia
 				IsGroupingEnabled = false,
 				SeparatorColor = separatorColor,
 				Margin = new Thickness(0, 0, 0, 0),
-				ItemTemplate = new DataTemplate(new ca { root = this }.LoadDataTemplate)
+				ItemTemplate = new DataTemplate(new FirstFlightTemplate { root = this }.LoadDataTemplate)
 			};
 			MyFirstFlight.SetBinding(ListView.ItemsSourceProperty, "ListFirstFlight");
 			MyFirstFlight.ItemTapped += Handle_ItemTapped_0;

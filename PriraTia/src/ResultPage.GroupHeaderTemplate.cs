@@ -26,11 +26,4 @@ namespace PriraTia
             });
         }
     }
-
-    public class RightCornerButton : Button
-    {
-        public RightCornerButton()
-        {
-        }
-    }
 }

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace PriraTia
+{
+    public class RightCornerButton : Button
+    {
+        public RightCornerButton()
+        {
+        }
+    }
+}
