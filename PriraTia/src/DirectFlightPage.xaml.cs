@@ -22,7 +22,7 @@ namespace PriraTia
         public string Change = "";
         public SearchParam sp;
         public ExtendedResult Exres { get; set; }
-        public short Mode;
+        public ResultMode Mode;
         public string DescPage = "detail";
         public bool takeFirstFlight = false;
         public string ZedUrl = "";
@@ -81,14 +81,14 @@ namespace PriraTia
         }
 
         /// <summary>
-        /// Fills every label from the flight chosen by Mode, every time the page appears. Mode 0
-        /// and 1 show DirectFlight0. Mode 2 shows DirectFlight0 when takeFirstFlight is set, and
-        /// SecondFlight otherwise.
+        /// Fills every label from the flight chosen by Mode, every time the page appears. Direct
+        /// and ToTransfer show DirectFlight0. FromTransfer shows DirectFlight0 when takeFirstFlight
+        /// is set, and SecondFlight otherwise.
         /// </summary>
         protected override async void OnAppearing()
         {
             Flight DirectFlight;
-            if (Mode == 2)
+            if (Mode == ResultMode.FromTransfer)
             {
                 if (takeFirstFlight)
                 {
@@ -108,18 +108,18 @@ namespace PriraTia
             // non-null here, even though the analytics calls test for null.
             SetFavouritesSwitch(DirectFlight);
 
-            if (Mode == 0)
+            if (Mode == ResultMode.Direct)
             {
                 if (DirectFlight != null)
                     await SomeFunctions.AmplitudePOST("[{\"device_id\":\"" + (App.IsProd ? App.DeviceID : App.Token) + "\",\"event_type\":\"Details show direct\",\"platform\":\"Android\"," + SomeFunctions.GetDeviceInfo() + ",\"user_properties\":{\"Aircompany\":\"" + App.UserAC + "\"},\"event_properties\":{\"Rating\":\"" + (DirectFlight.Rating == RType.Green ? "Green" : (DirectFlight.Rating == RType.Red ? "Red" : "Yellow")) + "\",\"Ac\":\"" + DirectFlight.OperatingCarrier + "\"}}]");
             }
             else
-            if (Mode == 1)
+            if (Mode == ResultMode.ToTransfer)
             {
                 if (DirectFlight != null) await SomeFunctions.AmplitudePOST("[{\"device_id\":\"" + (App.IsProd ? App.DeviceID : App.Token) + "\",\"event_type\":\"Details show nondirect first\",\"platform\":\"Android\"," + SomeFunctions.GetDeviceInfo() + ",\"user_properties\":{\"Aircompany\":\"" + App.UserAC + "\"},\"event_properties\":{\"Rating\":\"" + (DirectFlight.Rating == RType.Green ? "Green" : (DirectFlight.Rating == RType.Red ? "Red" : "Yellow")) + "\",\"Ac\":\"" + DirectFlight.OperatingCarrier + "\"}}]");
             }
             else
-            if (Mode == 2)
+            if (Mode == ResultMode.FromTransfer)
             {
                 if (DirectFlight != null) await SomeFunctions.AmplitudePOST("[{\"device_id\":\"" + (App.IsProd ? App.DeviceID : App.Token) + "\",\"event_type\":\"Details show nondirect second\",\"platform\":\"Android\"," + SomeFunctions.GetDeviceInfo() + ",\"user_properties\":{\"Aircompany\":\"" + App.UserAC + "\"},\"event_properties\":{\"Rating\":\"" + (DirectFlight.Rating == RType.Green ? "Green" : (DirectFlight.Rating == RType.Red ? "Red" : "Yellow")) + "\",\"Ac\":\"" + DirectFlight.OperatingCarrier + "\"}}]");
             }
@@ -279,19 +279,19 @@ namespace PriraTia
                 ForecastStack.IsVisible = false;
             }
 
-            // The button is hidden first, so a Mode outside 0 to 2 leaves no action button at all.
+            // The button is hidden first, so TransferResult (view only) leaves no action button at all.
             btAction.IsVisible = false;
-            if (Mode == 0)
+            if (Mode == ResultMode.Direct)
             {
                 btAction.IsVisible = true;
                 btAction.Text = "NEW SEARCH";
             }
-            else if (Mode == 1)
+            else if (Mode == ResultMode.ToTransfer)
             {
                 btAction.IsVisible = true;
                 btAction.Text = "SELECT FLIGHT";
             }
-            else if (Mode == 2)
+            else if (Mode == ResultMode.FromTransfer)
             {
                 btAction.IsVisible = true;
                 btAction.Text = "SELECT FLIGHT";
@@ -319,13 +319,13 @@ namespace PriraTia
         }
 
         /// <summary>
-        /// Subscribes to the flight shown: like the other handlers, Mode 2 takes SecondFlight
+        /// Subscribes to the flight shown: like the other handlers, FromTransfer takes SecondFlight
         /// unless takeFirstFlight is set.
         /// </summary>
         async void Subsribe_Clicked(object sender, EventArgs e)
         {
             Flight DirectFlight;
-            if (Mode == 2 && !takeFirstFlight)
+            if (Mode == ResultMode.FromTransfer && !takeFirstFlight)
                 DirectFlight = SecondFlight;
             else
                 DirectFlight = DirectFlight0;
@@ -378,14 +378,14 @@ namespace PriraTia
         }
 
         /// <summary>
-        /// In Mode 1 and Mode 2 the user moves on to a ResultPage. Mode 1 passes Exres and the
-        /// first segment, so matching second legs can be chosen. Mode 2 passes both segments for
-        /// the combined result. Mode 0 returns to the root search page.
+        /// In ToTransfer and FromTransfer the user moves on to a ResultPage. ToTransfer passes
+        /// Exres and the first segment, so matching second legs can be chosen. FromTransfer passes
+        /// both segments for the combined result. Direct returns to the root search page.
         /// </summary>
         async void Action_Clicked(object sender, EventArgs e)
         {
             Flight f;
-            if (Mode == 2)
+            if (Mode == ResultMode.FromTransfer)
             {
                 if (takeFirstFlight)
                 {
@@ -401,12 +401,12 @@ namespace PriraTia
                 f = DirectFlight0;
             }
 
-            if (Mode == 0)
+            if (Mode == ResultMode.Direct)
             {
                 await App.Nav.PopToRootAsync();
             }
             else
-            if (Mode == 1)
+            if (Mode == ResultMode.ToTransfer)
             {
                 string NewTitle = SomeFunctions.GetShortLocation(sp.Origin, sp.OriginName) + " - " + SomeFunctions.GetShortLocation(sp.Destination, sp.DestinationName) + ", " + sp.SearchDate.ToString("yyyy-MM-dd");
                 if (f != null)
@@ -432,7 +432,7 @@ namespace PriraTia
         private async void btFavSwitch_Clicked(object sender, System.EventArgs e)
         {
             Flight DirectFlight;
-            if (Mode == 2)
+            if (Mode == ResultMode.FromTransfer)
             {
                 if (takeFirstFlight)
                 {

@@ -246,7 +246,7 @@ namespace PriraTia
                         df.DirectFlight0 = flApi.Flight;
                         df.SecondFlight = null;
                         df.sp = new SearchParam() { Origin = item2.Origin, Destination = item2.Destination, Pax = item2.Pax, SearchDate = item2.DepartureDT };
-                        df.Mode = 3;
+                        df.Mode = ResultMode.TransferResult;
                         df.DescPage = "detail_favorites";
                         df.isModal = false;
 

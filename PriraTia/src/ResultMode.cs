@@ -1,7 +1,8 @@
 namespace PriraTia
 {
     /// <summary>
-    /// What a ResultPage lists; the values are DirectFlightPage's modes (3 only views).
+    /// What a ResultPage lists, and the mode a DirectFlightPage shows its flight in (TransferResult
+    /// only views).
     /// </summary>
     public enum ResultMode
     {

@@ -23,7 +23,7 @@ namespace PriraTia
                 dfPage.DirectFlight0 = FirstFlight;
                 dfPage.SecondFlight = null;
                 dfPage.sp = sp;
-                dfPage.Mode = 3;
+                dfPage.Mode = ResultMode.TransferResult;
                 dfPage.isModal = false;
                 await App.Nav.PushAsync(dfPage);
             }

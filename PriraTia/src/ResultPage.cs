@@ -526,7 +526,7 @@ namespace PriraTia
 						dfPage.DirectFlight0 = currFlight;
 						dfPage.SecondFlight = null;
 						dfPage.sp = sp;
-						dfPage.Mode = (short)ResultMode.Direct;
+						dfPage.Mode = ResultMode.Direct;
 						dfPage.isModal = false;
 						await App.Nav.PushAsync(dfPage);
 					}
@@ -544,7 +544,7 @@ namespace PriraTia
 								dfPage.DirectFlight0 = currFlight;
 								dfPage.SecondFlight = null;
 								dfPage.sp = sp;
-								dfPage.Mode = (short)ResultMode.ToTransfer;
+								dfPage.Mode = ResultMode.ToTransfer;
 								dfPage.Change = Change;
 								dfPage.Exres = Exres;
 								dfPage.isModal = false;
@@ -566,7 +566,7 @@ namespace PriraTia
 								dfPage.DirectFlight0 = FirstFlight;
 								dfPage.SecondFlight = currFlight;
 								dfPage.sp = sp;
-								dfPage.Mode = (short)ResultMode.FromTransfer;
+								dfPage.Mode = ResultMode.FromTransfer;
 								dfPage.Change = Change;
 								dfPage.takeFirstFlight = false;
 								dfPage.isModal = false;
@@ -585,7 +585,7 @@ namespace PriraTia
 							dfPage.DirectFlight0 = currFlight;
 							dfPage.SecondFlight = null;
 							dfPage.sp = sp;
-							dfPage.Mode = (short)ResultMode.TransferResult;
+							dfPage.Mode = ResultMode.TransferResult;
 							dfPage.isModal = false;
 							await App.Nav.PushAsync(dfPage);
 						}

@@ -114,7 +114,7 @@ namespace PriraTia.Tests
                 s.Host.OnUi(() =>
                 {
                     var page = (DirectFlightPage)PageTracker.Chain(s.Host.App).Last();
-                    page.Mode = 2;
+                    page.Mode = ResultMode.FromTransfer;
                     page.takeFirstFlight = true;
                     return page.SecondFlight = new Flight { MarketingCarrier = "SU", FlightNumber = "1", DepartureDateTime = new System.DateTime(2030, 5, 6, 7, 0, 0) };
                 });
