@@ -17,7 +17,7 @@ namespace PriraTia
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DirectFlightPage : ContentPage
     {
-        public Flight DirectFlight0;
+        public Flight FirstFlight;
         public Flight SecondFlight;
         public string Change = "";
         public SearchParam sp;
@@ -82,7 +82,7 @@ namespace PriraTia
 
         /// <summary>
         /// Fills every label from the flight chosen by Mode, every time the page appears. Direct
-        /// and ToTransfer show DirectFlight0. FromTransfer shows DirectFlight0 when takeFirstFlight
+        /// and ToTransfer show FirstFlight. FromTransfer shows FirstFlight when takeFirstFlight
         /// is set, and SecondFlight otherwise.
         /// </summary>
         protected override async void OnAppearing()
@@ -92,7 +92,7 @@ namespace PriraTia
             {
                 if (takeFirstFlight)
                 {
-                    DirectFlight = DirectFlight0;
+                    DirectFlight = FirstFlight;
                 }
                 else
                 {
@@ -101,7 +101,7 @@ namespace PriraTia
             }
             else
             {
-                DirectFlight = DirectFlight0;
+                DirectFlight = FirstFlight;
             }
             // SetFavouritesSwitch runs before the null checks below, and the Title line
             // dereferences the flight without any check. The selected flight must therefore be
@@ -328,7 +328,7 @@ namespace PriraTia
             if (Mode == ResultMode.FromTransfer && !takeFirstFlight)
                 DirectFlight = SecondFlight;
             else
-                DirectFlight = DirectFlight0;
+                DirectFlight = FirstFlight;
 
             await App.ApiServ.SaveLog("Subscribe Clicked");
             string flight = DirectFlight.MarketingCarrier + DirectFlight.FlightNumber;
@@ -389,7 +389,7 @@ namespace PriraTia
             {
                 if (takeFirstFlight)
                 {
-                    f = DirectFlight0;
+                    f = FirstFlight;
                 }
                 else
                 {
@@ -398,7 +398,7 @@ namespace PriraTia
             }
             else
             {
-                f = DirectFlight0;
+                f = FirstFlight;
             }
 
             if (Mode == ResultMode.Direct)
@@ -411,16 +411,16 @@ namespace PriraTia
                 string NewTitle = SomeFunctions.GetShortLocation(sp.Origin, sp.OriginName) + " - " + SomeFunctions.GetShortLocation(sp.Destination, sp.DestinationName) + ", " + sp.SearchDate.ToString("yyyy-MM-dd");
                 if (f != null)
                     await SomeFunctions.AmplitudePOST("[{\"device_id\":\"" + (App.IsProd ? App.DeviceID : App.Token) + "\",\"event_type\":\"First segment selected\",\"platform\":\"Android\"," + SomeFunctions.GetDeviceInfo() + ",\"user_properties\":{\"Aircompany\":\"" + App.UserAC + "\"},\"event_properties\":{\"Rating\":\"" + (f.Rating == RType.Green ? "Green" : (f.Rating == RType.Red ? "Red" : "Yellow")) + "\",\"Ac\":\"" + f.OperatingCarrier + "\"}}]");
-                // This always passes DirectFlight0 as the first segment, whichever flight f refers
+                // This always passes FirstFlight as the first segment, whichever flight f refers
                 // to.
-                await App.Nav.PushAsync(new NavigationPage(new ResultPage(ResultMode.FromTransfer, Exres, Change, sp, DirectFlight0, null)) { Title = NewTitle });
+                await App.Nav.PushAsync(new NavigationPage(new ResultPage(ResultMode.FromTransfer, Exres, Change, sp, FirstFlight, null)) { Title = NewTitle });
             }
             else
             {
                 string NewTitle = SomeFunctions.GetShortLocation(sp.Origin, sp.OriginName) + " - " + SomeFunctions.GetShortLocation(sp.Destination, sp.DestinationName) + ", " + sp.SearchDate.ToString("yyyy-MM-dd");
                 if (f != null)
                     await SomeFunctions.AmplitudePOST("[{\"device_id\":\"" + (App.IsProd ? App.DeviceID : App.Token) + "\",\"event_type\":\"Second segment selected\",\"platform\":\"Android\"," + SomeFunctions.GetDeviceInfo() + ",\"user_properties\":{\"Aircompany\":\"" + App.UserAC + "\"},\"event_properties\":{\"Rating\":\"" + (f.Rating == RType.Green ? "Green" : (f.Rating == RType.Red ? "Red" : "Yellow")) + "\",\"Ac\":\"" + f.OperatingCarrier + "\"}}]");
-                await App.Nav.PushAsync(new NavigationPage(new ResultPage(ResultMode.TransferResult, null, Change, sp, DirectFlight0, SecondFlight)) { Title = NewTitle });
+                await App.Nav.PushAsync(new NavigationPage(new ResultPage(ResultMode.TransferResult, null, Change, sp, FirstFlight, SecondFlight)) { Title = NewTitle });
             }
         }
 
@@ -436,7 +436,7 @@ namespace PriraTia
             {
                 if (takeFirstFlight)
                 {
-                    DirectFlight = DirectFlight0;
+                    DirectFlight = FirstFlight;
                 }
                 else
                 {
@@ -445,7 +445,7 @@ namespace PriraTia
             }
             else
             {
-                DirectFlight = DirectFlight0;
+                DirectFlight = FirstFlight;
             }
             FlightWithPax f = new FlightWithPax { Item = DirectFlight, Pax = sp.Pax, InfoTime = DateTime.Now };
             if (!SomeFunctions.FlightInFavourites(DirectFlight))

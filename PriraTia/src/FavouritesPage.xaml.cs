@@ -243,7 +243,7 @@ namespace PriraTia
 
 
                         var df = new DirectFlightPage();
-                        df.DirectFlight0 = flApi.Flight;
+                        df.FirstFlight = flApi.Flight;
                         df.SecondFlight = null;
                         df.sp = new SearchParam() { Origin = item2.Origin, Destination = item2.Destination, Pax = item2.Pax, SearchDate = item2.DepartureDT };
                         df.Mode = ResultMode.TransferResult;

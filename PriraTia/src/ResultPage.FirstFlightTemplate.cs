@@ -291,7 +291,7 @@ namespace PriraTia {
                 // Both swipe items attach the same handler, here and at 685. Any distinction
                 // between the two directions has to come from the sender or its parameter, not
                 // from which handler fires.
-                SwipeItemView.Invoked += root.SwipeItemView0_Invoked;
+                SwipeItemView.Invoked += root.FirstFlightSwipeItemView_Invoked;
                 // A binding without a Source resolves against the inherited BindingContext, which
                 // is the flight item of this row. The parameter therefore comes from the item's
                 // AutomationId property, not from the "right" set on this element. If the item has
@@ -844,7 +844,7 @@ namespace PriraTia {
                 // swiping the row to the left.
                 SwipeItemView_0.SetValue(global::Xamarin.Forms.Element.AutomationIdProperty, "left");
                 // This is the same handler as at 260.
-                SwipeItemView_0.Invoked += root.SwipeItemView0_Invoked;
+                SwipeItemView_0.Invoked += root.FirstFlightSwipeItemView_Invoked;
                 // As at 261, this path resolves against the row item, not against the "left" set
                 // on this element.
                 __bindingExtension_16.Path = "AutomationId";

@@ -13,14 +13,14 @@ namespace PriraTia
         /// reconfigured on every tap, so each field must be reset here, including clearing
         /// SecondFlight.
         /// </summary>
-        async void Handle_ItemTapped_0(object sender, ItemTappedEventArgs e)
+        async void Handle_FirstFlightItemTapped(object sender, ItemTappedEventArgs e)
         {
             // ItemTapped also fires when the selection is cleared below, with a null item; without
             // this return that second event would reach the push.
             if (e.Item == null) return;
             if (e.Item is FlightXAML && FirstFlight != null)
             {
-                dfPage.DirectFlight0 = FirstFlight;
+                dfPage.FirstFlight = FirstFlight;
                 dfPage.SecondFlight = null;
                 dfPage.sp = sp;
                 dfPage.Mode = ResultMode.TransferResult;
@@ -124,7 +124,7 @@ namespace PriraTia
         /// Same toggle as SwipeItemView_Invoked, but for the single first-leg row, so the flight
         /// added is always FirstFlight.
         /// </summary>
-        async void SwipeItemView0_Invoked(object sender, EventArgs e)
+        async void FirstFlightSwipeItemView_Invoked(object sender, EventArgs e)
         {
             if (sender is SwipeItemView sviw)
             {

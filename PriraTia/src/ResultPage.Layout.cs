@@ -72,7 +72,7 @@ namespace PriraTia
 				ItemTemplate = new DataTemplate(new FirstFlightTemplate { root = this }.LoadDataTemplate)
 			};
 			MyFirstFlight.SetBinding(ListView.ItemsSourceProperty, "ListFirstFlight");
-			MyFirstFlight.ItemTapped += Handle_ItemTapped_0;
+			MyFirstFlight.ItemTapped += Handle_FirstFlightItemTapped;
 			MyFirstFlight.ItemSelected += DeselectItem;
 			stackFirstFlight.Children.Add(MyFirstFlight);
 			mainLayout.Children.Add(stackFirstFlight);

@@ -523,7 +523,7 @@ namespace PriraTia
 					Flight currFlight = SomeFunctions.GetFlightFromXAMLList(Exres.DirectRes,fxml);
 					if (currFlight != null)
 					{
-						dfPage.DirectFlight0 = currFlight;
+						dfPage.FirstFlight = currFlight;
 						dfPage.SecondFlight = null;
 						dfPage.sp = sp;
 						dfPage.Mode = ResultMode.Direct;
@@ -541,7 +541,7 @@ namespace PriraTia
 							Flight currFlight = SomeFunctions.GetFlightFromXAMLList(currToTransfer.To_airport_transfer,fxml);
 							if (currFlight != null)
 							{
-								dfPage.DirectFlight0 = currFlight;
+								dfPage.FirstFlight = currFlight;
 								dfPage.SecondFlight = null;
 								dfPage.sp = sp;
 								dfPage.Mode = ResultMode.ToTransfer;
@@ -562,8 +562,8 @@ namespace PriraTia
 							if (currFlight != null)
 							{
 								// For the second leg, the details page gets both legs. The already
-								// chosen first flight goes in DirectFlight0.
-								dfPage.DirectFlight0 = FirstFlight;
+								// chosen first flight goes in FirstFlight.
+								dfPage.FirstFlight = FirstFlight;
 								dfPage.SecondFlight = currFlight;
 								dfPage.sp = sp;
 								dfPage.Mode = ResultMode.FromTransfer;
@@ -582,7 +582,7 @@ namespace PriraTia
 						Flight currFlight = SecondFlight;
 						if (currFlight != null)
 						{
-							dfPage.DirectFlight0 = currFlight;
+							dfPage.FirstFlight = currFlight;
 							dfPage.SecondFlight = null;
 							dfPage.sp = sp;
 							dfPage.Mode = ResultMode.TransferResult;
