@@ -100,49 +100,43 @@ namespace PriraTia
 
         private async void OnItemTapped(object sender, ItemTappedEventArgs e)
         {
-            var selectedItem = e.Item;
-            var selectedAirline = selectedItem as Airline0;
-            if (selectedAirline != null)
-            {               
-                if (selectedAirline != null)
+            if (e.Item is Airline0 selectedAirline)
+            {
+                var result = await Application.Current.MainPage.DisplayAlert("Confirm choice", "Your choice is " + selectedAirline.Airline + " (" + selectedAirline.Code + ").\n Is this correct?\n\n\n ", "SURE", "NO");
+                if (result)
                 {
-                    var result = await Application.Current.MainPage.DisplayAlert("Confirm choice", "Your choice is " + selectedAirline.Airline + " (" + selectedAirline.Code + ").\n Is this correct?\n\n\n ", "SURE", "NO");
-                    if (result)
+                    var result2 = await Application.Current.MainPage.DisplayAlert("Attention", "After performing this action your list of permitted airlines will be cleared. Also, new list for choosen airline will be loaded. Do you want to continue?","YES", "NO");
+                    if (result2)
                     {
-                        var result2 = await Application.Current.MainPage.DisplayAlert("Attention", "After performing this action your list of permitted airlines will be cleared. Also, new list for choosen airline will be loaded. Do you want to continue?","YES", "NO");
-                        if (result2)
+                        // The code is stored in settings and in App.UserAC so that it survives
+                        // a restart and is also available right away.
+                        CrossSettings.Current.AddOrUpdateValue("userac", selectedAirline.Code, null);
+                        App.UserAC = selectedAirline.Code;
+                        await SomeFunctions.AmplitudePOST("[{\"device_id\":\"" + (App.IsProd ? App.DeviceID : App.Token) + "\",\"event_type\":\"My ac selected\",\"platform\":\"Android\"," + SomeFunctions.GetDeviceInfo() + ",\"user_properties\":{\"Aircompany\":\"" + selectedAirline.Code + "\"}}]");
+                        YandexMetricaUserProfile up = new YandexMetricaUserProfile();
+                        up.Apply(YandexMetricaAttribute.CustomString("my ac").WithValue(selectedAirline.Code));
+                        YandexMetricaPCL.YandexMetrica.Implementation.SetUserProfileID(App.DeviceID);
+                        YandexMetricaPCL.YandexMetrica.Implementation.ReportUserProfile(up);
+                        var lstPermitted = await App.ApiServ.GetPermittedAC(selectedAirline.Code);
+                        // An empty list still proceeds, and strPermit becomes an empty string.
+                        if (lstPermitted.Count == 0)
+                            await Application.Current.MainPage.DisplayAlert("Attention",
+                                "Seems that we don't have a list of authorized carriers for your airline. In that case, we provide all available airlines in search results. For filtering, you can send a list of authorized carriers to hello@crewfares.example. Thank you in advance to help us in developing the service.", "OK");
+                        // Permit values are joined with "-". For example, "A", "B" gives
+                        // "A-B".
+                        var strPermit = string.Join("-", lstPermitted.Select(x=>x.Permit));
+                        CrossSettings.Current.AddOrUpdateValue("userpermit", strPermit, null);
+                        App.UserPermit = strPermit;
+                        App.GotoConfig = true;
+                        if (IsModal)
                         {
-                            // The code is stored in settings and in App.UserAC so that it survives
-                            // a restart and is also available right away.
-                            CrossSettings.Current.AddOrUpdateValue("userac", selectedAirline.Code, null);
-                            App.UserAC = selectedAirline.Code;
-                            await SomeFunctions.AmplitudePOST("[{\"device_id\":\"" + (App.IsProd ? App.DeviceID : App.Token) + "\",\"event_type\":\"My ac selected\",\"platform\":\"Android\"," + SomeFunctions.GetDeviceInfo() + ",\"user_properties\":{\"Aircompany\":\"" + selectedAirline.Code + "\"}}]");
-                            YandexMetricaUserProfile up = new YandexMetricaUserProfile();
-                            up.Apply(YandexMetricaAttribute.CustomString("my ac").WithValue(selectedAirline.Code));
-                            YandexMetricaPCL.YandexMetrica.Implementation.SetUserProfileID(App.DeviceID);
-                            YandexMetricaPCL.YandexMetrica.Implementation.ReportUserProfile(up);
-                            var lstPermitted = await App.ApiServ.GetPermittedAC(selectedAirline.Code);
-                            // An empty list still proceeds, and strPermit becomes an empty string.
-                            if (lstPermitted.Count == 0)
-                                await Application.Current.MainPage.DisplayAlert("Attention",
-                                    "Seems that we don't have a list of authorized carriers for your airline. In that case, we provide all available airlines in search results. For filtering, you can send a list of authorized carriers to hello@crewfares.example. Thank you in advance to help us in developing the service.", "OK");
-                            // Permit values are joined with "-". For example, "A", "B" gives
-                            // "A-B".
-                            var strPermit = string.Join("-", lstPermitted.Select(x=>x.Permit));
-                            CrossSettings.Current.AddOrUpdateValue("userpermit", strPermit, null);
-                            App.UserPermit = strPermit;
-                            App.GotoConfig = true;
-                            if (IsModal)
-                            {
-                                // The keyboard is dismissed before the modal closes.
-                                tbCode.Unfocus();
-                                await Navigation.PopModalAsync();
-                            }
-                            else
-                                await App.Nav.PopAsync();
+                            // The keyboard is dismissed before the modal closes.
+                            tbCode.Unfocus();
+                            await Navigation.PopModalAsync();
                         }
+                        else
+                            await App.Nav.PopAsync();
                     }
-
                 }
             }
         }

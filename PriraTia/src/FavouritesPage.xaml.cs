@@ -24,8 +24,6 @@ namespace PriraTia
             Title = "Favourites";
 
             InitItems();
-            var ret = ((TabbedPage)((NavigationPage)Parent).Parent).CurrentPage as NavigationPage;
-            var ret2 = ret.CurrentPage as FavouritesPage;
         }
 
         public void RefreshListView(HistoryElement[] Items_)
@@ -221,15 +219,11 @@ namespace PriraTia
             if (e.Item == null)
                 return;
 
-            var item = e.Item;
-
-            if(item is FlightXAML)
+            if(e.Item is FlightXAML item)
             {
                 overlay.IsVisible = true;
 
-                FlightXAML item2 = item as FlightXAML;
-
-                FlightInfo flApi = await App.ApiServ.GetFlightInfo(item2.Origin, item2.Destination, item2.DepartureDT, item2.Pax, item2.MarketingCarrier, item2.FlightNumber, App.Token);
+                FlightInfo flApi = await App.ApiServ.GetFlightInfo(item.Origin, item.Destination, item.DepartureDT, item.Pax, item.MarketingCarrier, item.FlightNumber, App.Token);
                 if (flApi != null)
                 {
                     if (flApi.Flight != null)
@@ -245,7 +239,7 @@ namespace PriraTia
                         var df = new DirectFlightPage();
                         df.FirstFlight = flApi.Flight;
                         df.SecondFlight = null;
-                        df.sp = new SearchParam() { Origin = item2.Origin, Destination = item2.Destination, Pax = item2.Pax, SearchDate = item2.DepartureDT };
+                        df.sp = new SearchParam() { Origin = item.Origin, Destination = item.Destination, Pax = item.Pax, SearchDate = item.DepartureDT };
                         df.Mode = ResultMode.TransferResult;
                         df.DescPage = "detail_favorites";
                         df.isModal = false;

@@ -84,7 +84,6 @@ namespace PriraTia
 
         private void Origin_Focused(object sender, FocusEventArgs e)
         {
-            string t = App.Token;
             SelectPage = new PointSelectPage() { ModePoint = PointType.Origin };
             App.Nav.PushAsync(SelectPage);
         }
@@ -405,9 +404,6 @@ namespace PriraTia
                     // History is persisted only when a new entry was added.
                     CrossSettings.Current.AddOrUpdateValue("userhistory", strHist);
                 }
-                // The token is read once here so that the API call uses a single value throughout.
-                string tokenNChange = App.Token;
-
                 await SomeFunctions.AmplitudePOST("[{\"device_id\":\"" + (App.IsProd ? App.DeviceID : App.Token) + "\",\"event_type\":\"Extended search started\",\"platform\":\"Android\","
                     + SomeFunctions.GetDeviceInfo() + ",\"user_properties\":{\"Aircompany\":\"" + App.UserAC + "\"},\"event_properties\":{\"Origin\":\"" + (string.IsNullOrEmpty(sp.Origin) ? sp.OriginId : sp.Origin) 
                     + "\",\"Destination\":\"" + (string.IsNullOrEmpty(sp.Destination) ? sp.DestinationId : sp.Destination) + "\",\"Date\":" 
@@ -415,7 +411,7 @@ namespace PriraTia
                     + sp.OriginCountry + "\",\"Country destination\":\"" + sp.DestinationCountry + "\"}}]");
 
                 ExtendedResult exres0 = await App.ApiServ.ExtendedSearch(sp.OriginId, sp.DestinationId, sp.SearchDate, App.UserPermit, false, GetNonDirectType.Off,
-                    sp.Pax, App.CurrencyCode, LangForQuery, CountryForQuery, tokenNChange, false, App.AppVer, "--");
+                    sp.Pax, App.CurrencyCode, LangForQuery, CountryForQuery, App.Token, false, App.AppVer, "--");
                 // The profile search counter is incremented after every search, whatever the
                 // outcome.
                 YandexMetricaUserProfile profile = new YandexMetricaUserProfile();
@@ -433,8 +429,7 @@ namespace PriraTia
                         if (await Application.Current.MainPage.DisplayAlert("Alert", "Your version of app is too old. Please update application", "Update", "Cancel"))
                         {
                             DependencyService.Register<IReviewPage>();
-                            var rwr = DependencyService.Get<IReviewPage>();
-                            rwr.ReviewStart("com.landavio.priratia.pro");
+                            DependencyService.Get<IReviewPage>().ReviewStart("com.landavio.priratia.pro");
                         }
                     }
                     else

@@ -33,10 +33,10 @@ namespace PriraTia
             TabFav = new FavouritesPage();
             TabMiddle = new HistoryPage();
             TabSecond = new SettingPage();
-            ((TabbedPage)this).Children.Add(new NavigationPage(TabFirst) { Title = "Flights", IconImageSource="flights.png", BarBackgroundColor = Color.FromRgb(59, 59, 59) });
-            ((TabbedPage)this).Children.Add(new NavigationPage(TabFav) { Title = "Favourites", IconImageSource="favfooter.png", BarBackgroundColor = Color.FromRgb(59, 59, 59) });
-            ((TabbedPage)this).Children.Add(new NavigationPage(TabMiddle) { Title ="History", IconImageSource="history2.png", BarBackgroundColor = Color.FromRgb(59, 59, 59) });
-            ((TabbedPage)this).Children.Add(new NavigationPage(TabSecond) { Title = "Settings", IconImageSource="settings.png", BarBackgroundColor = Color.FromRgb(59, 59, 59) });
+            Children.Add(new NavigationPage(TabFirst) { Title = "Flights", IconImageSource="flights.png", BarBackgroundColor = Color.FromRgb(59, 59, 59) });
+            Children.Add(new NavigationPage(TabFav) { Title = "Favourites", IconImageSource="favfooter.png", BarBackgroundColor = Color.FromRgb(59, 59, 59) });
+            Children.Add(new NavigationPage(TabMiddle) { Title ="History", IconImageSource="history2.png", BarBackgroundColor = Color.FromRgb(59, 59, 59) });
+            Children.Add(new NavigationPage(TabSecond) { Title = "Settings", IconImageSource="settings.png", BarBackgroundColor = Color.FromRgb(59, 59, 59) });
             this.BarBackgroundColor = Color.White;
             this.SelectedTabColor = Color.FromHex("#29B6F6");
             this.UnselectedTabColor = Color.FromHex("#29B6F6");
@@ -61,9 +61,8 @@ namespace PriraTia
                     {
                         lstPermitted = await App.ApiServ.GetPermittedAC(App.UserAC);
                     }
-                    catch(Exception ex) 
+                    catch (Exception)
                     {
-                        var rr = ex.Message;
                     }
                     if (lstPermitted.Count > 0)
                     {

@@ -24,8 +24,7 @@ namespace PriraTia
                     // Matching is exact and case-sensitive against the split codes; blank parts
                     // from "--" or a trailing "-" match no airline. Result follows App.Airlines
                     // order, not permit order, and a duplicated code still yields one row.
-                    List<Airline0> arrpermitt = airlines.Where(x => arrpermit.Contains(x.Code)).ToList();
-                    ArrPermit = arrpermitt.ToArray();
+                    ArrPermit = airlines.Where(x => arrpermit.Contains(x.Code)).ToArray();
                 }
                 else
                 {

@@ -95,15 +95,10 @@ namespace PriraTia
 
         async void OnItemTapped(Object sender, ItemTappedEventArgs e)
         {
-            Location point = e.Item as Location;
-
-            if (point != null)
+            if (e.Item is Location point)
             {
-                if (point != null)
-                {
-                    App.SelPoint = new SelectedPoint { Name =point.NameWithCountry, Code = point.Code, Id = point.Id, PType = ModePoint, CountryName = point.Name_country };
-                    await App.Nav.PopAsync();
-                }
+                App.SelPoint = new SelectedPoint { Name =point.NameWithCountry, Code = point.Code, Id = point.Id, PType = ModePoint, CountryName = point.Name_country };
+                await App.Nav.PopAsync();
             }
         }
 

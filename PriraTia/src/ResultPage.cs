@@ -476,9 +476,7 @@ namespace PriraTia
 		void ShowTransferForResult()
 		{
 			var minuts = Convert.ToInt32((SecondFlight.DepartureDateTime - FirstFlight.ArrivalDateTime).TotalMinutes);
-			string st = "in " + FirstFlight.ArrivalName + " (" + FirstFlight.Destination + ") ";
-			string str = "Waiting time " + st + GetTimeAsHM2(minuts);
-			labTrans.Text = str;
+			labTrans.Text = "Waiting time in " + FirstFlight.ArrivalName + " (" + FirstFlight.Destination + ") " + GetTimeAsHM2(minuts);
 			stackTrans.IsVisible = true;
 		}
 		async void Action_Clicked(object sender,EventArgs e)

@@ -42,9 +42,6 @@ namespace PriraTia
         }
         protected override async void OnAppearing()
         {
-            // gotoSet is read here but not used anywhere else in this method.
-            bool gotoSet = App.GotoConfig;
-
             // With no saved airline, the first appearance sends the first-launch event and opens a
             // modal airline picker.
             if (String.IsNullOrEmpty(App.UserAC) && First)
@@ -97,12 +94,11 @@ namespace PriraTia
         {
             if (!String.IsNullOrEmpty(uac))
             {
-                var vm = App.Airlines;
                 // Codes are compared in upper case; a code not in the list shows as "CODE (CODE)".
-                var far = vm?.FirstOrDefault(x => x.Code == uac.ToUpper());
-                if (far != null)
+                var airline = App.Airlines?.FirstOrDefault(x => x.Code == uac.ToUpper());
+                if (airline != null)
                 {
-                    lbAirline.Text = far.Airline + " (" + far.Code + ")";
+                    lbAirline.Text = airline.Airline + " (" + airline.Code + ")";
                     this.AllACLoad = true;
                 }
                 else

@@ -44,16 +44,14 @@ namespace PriraTia
 
         private async void TabbedResultPage_CurrentPageChanged(object sender, EventArgs e)
         {
-          // Each tab is wrapped in a NavigationPage, so the inner page has to be checked.
-          if (this.CurrentPage is NavigationPage )
-          { if ((this.CurrentPage as NavigationPage).CurrentPage is TransfersPage)
-                    {
-                        (((this.CurrentPage as NavigationPage).CurrentPage) as TransfersPage).ClickTransfer = true;
-                        // Runs on every switch to the transfers tab, not just the first, so its
-                        // content is reloaded each time the tab is opened.
-                        await (((this.CurrentPage as NavigationPage).CurrentPage) as TransfersPage).SetContent();
-                    }
-                }
+            // Each tab is wrapped in a NavigationPage, so the inner page has to be checked.
+            if (CurrentPage is NavigationPage tab && tab.CurrentPage is TransfersPage transfers)
+            {
+                transfers.ClickTransfer = true;
+                // Runs on every switch to the transfers tab, not just the first, so its content is
+                // reloaded each time the tab is opened.
+                await transfers.SetContent();
+            }
         }
     }
 }

@@ -219,13 +219,12 @@ namespace PriraTia
                 LangForQuery = Clt[0];
             }
             var CountryForQuery = Clt[1];
-            string token = App.Token;
             // The Date property is the number of days from today to the search date, for example 3
             // for a flight three days ahead.
             await SomeFunctions.AmplitudePOST("[{\"device_id\":\"" + (App.IsProd ? App.DeviceID : App.Token) + "\",\"event_type\":\"Extended search started\",\"platform\":\"Android\"," + SomeFunctions.GetDeviceInfo() + ",\"user_properties\":{\"Aircompany\":\"" + App.UserAC + "\"},\"event_properties\":{\"Origin\":\"" + (string.IsNullOrEmpty(sp.Origin) ? sp.OriginId : sp.Origin) + "\",\"Destination\":\"" + (string.IsNullOrEmpty(sp.Destination) ? sp.DestinationId : sp.Destination) + "\",\"Date\":" + (Convert.ToInt32((sp.SearchDate - DateTime.Today).TotalDays)).ToString() + ",\"Passengers\":" + sp.Pax.ToString() + ",\"Country origin\":\"" + sp.OriginCountry + "\",\"Country destination\":\"" + sp.DestinationCountry + "\"}}]");
 
             ExtendedResult exres0 = await App.ApiServ.ExtendedSearch(sp.OriginId, sp.DestinationId, sp.SearchDate, App.UserPermit, true, GetNonDirectType.Auto,
-              sp.Pax, App.CurrencyCode, LangForQuery, CountryForQuery, token, false, App.AppVer, "--");
+              sp.Pax, App.CurrencyCode, LangForQuery, CountryForQuery, App.Token, false, App.AppVer, "--");
 
             var userProfile = new YandexMetricaPCL.YandexMetricaUserProfile();
             var searchCounter = YandexMetricaPCL.YandexMetricaAttribute.CustomCounter("search counter");
