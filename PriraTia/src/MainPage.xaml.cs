@@ -53,7 +53,7 @@ namespace PriraTia
             if (First)
             {
                 
-                //„читаем разрешенные дл€ этого владельца –ј
+                //Читаем разрешенные для этого владельца РА
                 if (!string.IsNullOrEmpty(App.UserAC))
                 {
                     List<PermittedAC> lstPermitted = new List<PermittedAC>();
@@ -93,10 +93,10 @@ namespace PriraTia
         private void TabbedPage_CurrentPageChanged(object sender, EventArgs e)
         {
 
-            //价яем, у какой страницы заже есть навигаци€, и приводим еЄ к типу NavigationPage
+            //Проверяем, у какой страницы уже есть навигация, и приводим её к типу NavigationPage
             if (this.CurrentPage is NavigationPage currentPage)
             {
-                // “еперь можно обратитьс€ к свойству CurrentPage класс NavigationPage
+                // Теперь можно обратиться к свойству CurrentPage класс NavigationPage
                 // и сделать дополнительные проверки
                 // если перед нами историии
                 if (currentPage.CurrentPage is HistoryPage hp)
@@ -125,7 +125,7 @@ namespace PriraTia
                 // если перед нами избранное
                 if (currentPage.CurrentPage is FavouritesPage fp)
                 {
-                    // обновл€ем избранное
+                    // обновляем избранное
                     fp.RefreshListView();
 
                 }
