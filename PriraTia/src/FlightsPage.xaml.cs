@@ -5,7 +5,6 @@ using System.Net.Http;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Newtonsoft.Json;
-using System.Text.Json;
 using RestSharp;
 using Plugin.Settings;
 using Plugin.Settings.Abstractions;
