@@ -6,7 +6,7 @@ using Xunit;
 
 namespace PriraTia.Tests
 {
-    // Job 9: favourites added on details and result rows, listed on tab 1, refreshed by a tap.
+    // Favourites added on details and result rows, listed on tab 1, refreshed by a tap.
     public class FavouritesTests
     {
         internal static HostSession Session(string ac = "AY", string permit = "AY-BA-LH-SU")

@@ -7,7 +7,7 @@ using static PriraTia.Tests.FavouritesTests;
 
 namespace PriraTia.Tests
 {
-    // Job 10: transfers leg by leg; job 12: the commercial fares of the direct list and each leg.
+    // Transfers leg by leg, and the commercial fares of the direct list and each leg.
     public class TransfersTests
     {
         [Fact]
